@@ -2,21 +2,17 @@
 
 using LanlaTec.Common.Tests;
 
-using AlneDex.BusinessItemLibrary.MVC.ItemProperties;
 using AlneDex.Mvc.Marketplace.TenderingSupport.Models;
-using AlneDex.Mvc.Marketplace.TenderingSupport.Models.DEV;
 using AlneDex.Services.Marketplace.Contracts.TenderingSupport;
 
 using NUnit.Framework;
 
 using Fenlalio.CommonLibrary.MvcLib;
 using Fenlalio.CommonLibrary.MvcLib.Controllers;
-using Fenlalio.CommonLibrary.MvcLib.OutputGenerators;
 using Fenlalio.CommonLibrary.MvcLib.TreeModel;
 using Fenlalio.CommonLibrary.MvcLib.TreeModel.ValueNodes;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements.Elements;
-using Fenlalio.CommonLibrary.MvcLib.ViewElements.VisibilityConditions;
 using Fenlalio.CommonLibrary.SOA;
 
 #endregion

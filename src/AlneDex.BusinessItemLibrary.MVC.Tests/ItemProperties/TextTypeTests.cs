@@ -4,25 +4,14 @@ using System.Linq;
 using NUnit.Framework;
 
 using Fenlalio.CommonLibrary.MvcLib.TreeModel;
-using Fenlalio.CommonLibrary.MvcLib.TreeModel.NodeFactories;
 using Fenlalio.CommonLibrary.MvcLib.TreeModel.ValueNodes;
-using Fenlalio.CommonLibrary.MvcLib.Validation;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements.Elements;
-using Fenlalio.CommonLibrary.MvcLib.ViewElements.Forms;
-using Fenlalio.CommonLibrary.MvcLib.ViewElements.Tables;
 
 using AlneDex.Services.Marketplace.Contracts.TenderingSupport;
-using AlneDex.Mvc.Marketplace.TenderingSupport.Constructs;
-using AlneDex.Mvc.Marketplace.TenderingSupport.DataSources;
-using AlneDex.Mvc.Marketplace.TenderingSupport.DataSources.ValueTypes;
-using AlneDex.Mvc.Marketplace.TenderingSupport.DataSources.ValueType;
 using AlneDex.Mvc.Marketplace.TenderingSupport.Models;
-using AlneDex.Mvc.Marketplace.TenderingSupport.DataSources.TenderingSupport;
-using AlneDex.Mvc.Marketplace.TenderingSupport.Models.Generated;
 
 using LanlaTec.Common.Tests;
-using Fenlalio.CommonLibrary.MvcLib.Tests.Controllers;
 using Fenlalio.CommonLibrary.MvcLib.Controllers;
 
 namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Web.UI;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements;
-using Fenlalio.CommonLibrary.Collections;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements.Elements;
 
 using NUnit.Framework;

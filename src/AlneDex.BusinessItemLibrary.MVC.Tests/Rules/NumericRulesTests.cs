@@ -1,7 +1,6 @@
 using System;
 using LanlaTec.Common.Tests;
 using NUnit.Framework;
-using Fenlalio.CommonLibrary.MvcLib.Expressions;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements.Elements;
 

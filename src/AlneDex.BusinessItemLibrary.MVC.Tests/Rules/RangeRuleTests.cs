@@ -1,6 +1,5 @@
 using LanlaTec.Common.Tests;
 using NUnit.Framework;
-using Fenlalio.CommonLibrary.MvcLib.Expressions;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements.Elements;
 
