@@ -137,7 +137,8 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
     public void CreatePropertyBindedViewElement_Sucess() {
       ((PropertyTypeBaseGenerated)BooleanProperty).Name = "TestKey";
       BusinessItemLineModel dataSource = CreateBusinessItemLineModel();
-      BooleanProperty.CreatePropertyBindedViewElement(dataSource, SetUpDataSource, Ctrl);
+      MVCViewNamedElement res = BooleanProperty.CreatePropertyBindedViewElement(dataSource, SetUpDataSource, Ctrl);
+      PropertyTypeBaseAsserts.AssertCreatedPropertyBindedViewElement(res, "TestKey");
     }
 
     [NUnit.Framework.TestFixtureSetUp]

@@ -267,9 +267,12 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
             BusinessItemLineModel model =
                 CreateBusinessItemLineModel();
 
-            DateTimeProperty.CreatePropertyBindedViewElement(model,
-                                                             SetUpDataSource,
-                                                             Ctrl);
+            MVCViewNamedElement viewElement
+                = DateTimeProperty.CreatePropertyBindedViewElement(model,
+                                                                   SetUpDataSource,
+                                                                   Ctrl);
+
+            PropertyTypeBaseAsserts.AssertCreatedPropertyBindedViewElement(viewElement, "TestKey");
         }
 
         #endregion

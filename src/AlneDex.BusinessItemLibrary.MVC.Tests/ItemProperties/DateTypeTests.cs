@@ -189,7 +189,9 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
             DateProperty.Name = "TestKey";
             var model = CreateBusinessItemLineModel();
 
-            DateProperty.CreatePropertyBindedViewElement(model, SetUpDataSource, Ctrl);
+            var result = DateProperty.CreatePropertyBindedViewElement(model, SetUpDataSource, Ctrl);
+
+            PropertyTypeBaseAsserts.AssertCreatedPropertyBindedViewElement(result, "TestKey");
         }
     }
 }

@@ -89,6 +89,15 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
             Assert.AreEqual(new decimal(expectedValue), result.Value.Value);
         }
 
+        [Test]
+        public void CreatePropertyValueNode_ValidDecimalValue_ReadInUserCulture()
+        {
+            UserContext.CurrentUserContext.CultureCode = "de-DE";
+            var result = NumberProperty.CreatePropertyValueNode(new StringValueNode("1,5"), Ctrl.CurrentUserContext);
+
+            Assert.AreEqual(1.5m, result.Value.Value);
+        }
+
         public BusinessItemLineModel CreateBusinessItemLineModel()
         {
             var decimalValueModel = new BusinessItemLineValueModel
@@ -182,6 +191,22 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
             Assert.AreEqual("TestKey", result.ContextVarId);
         }
 
+        [Test]
+        public void CreateMVCViewNumericBox_RangeAndNumericRules_AppliedToElement()
+        {
+            NumberProperty.Name = "TestKey";
+            NumberProperty.Range = new Range { Min = 1, MinSpecified = true, Max = 1000, MaxSpecified = true };
+            NumberProperty.NumericRules = new NumericRules { DecimalType = DecimalTypeEnum.Total };
+            var setUpDataSource = new TestSetUpDataSource();
+            setUpDataSource.TotalsDecimalPlaces.Value = 3;
+
+            var result = NumberProperty.CreateMVCViewNumericBox(CreateBusinessItemLineModel(), setUpDataSource, Ctrl);
+
+            Assert.AreEqual(1, result.MinValue);
+            Assert.AreEqual(1000, result.MaxValue);
+            Assert.AreEqual(3, result.DecimalDigits);
+        }
+
         #endregion
 
         #region CreatePropertyBindedViewElement
@@ -206,7 +231,9 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
         {
             NumberProperty.Name = "TestKey";
             var dataSource = CreateBusinessItemLineModel();
-            NumberProperty.CreatePropertyBindedViewElement(dataSource, SetUpDataSource, Ctrl);
+            var result = NumberProperty.CreatePropertyBindedViewElement(dataSource, SetUpDataSource, Ctrl);
+
+            PropertyTypeBaseAsserts.AssertCreatedPropertyBindedViewElement(result, "TestKey");
         }
         #endregion
     }

@@ -72,24 +72,37 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
         [Test]
         public void AddUpdateViewModelTrigger_NullSetUpDataSource_ThrowsArgumentNullException()
         {
-            new BusinessItemLineModel();
+            ExceptionAssert.AssertNullArgumentException("setUpDataSource",
+                () => Property.AddUpdateViewModelTrigger(new MVCViewTextBox(), new BusinessItemLineModel(), null));
         }
 
         [Test]
         public void AddUpdateViewModelTrigger_NullElement_ThrowsArgumentNullException()
         {
-            new BusinessItemLineModel();
+            ExceptionAssert.AssertNullArgumentException("element",
+                () => Property.AddUpdateViewModelTrigger(null, new BusinessItemLineModel(), TestSetUpDataSource));
         }
 
         [Test]
         public void AddUpdateViewModelTrigger_Sucess()
         {
             var element = new MVCViewTextBox((string) null) {Controller = Ctrl};
-            CreateBusinessItemLineModel();
+            Property.Name = "TestKey";
+            Property.AddUpdateViewModelTrigger(element, CreateBusinessItemLineModel(), TestSetUpDataSource);
 
             Assert.IsNotNull(element.OnChange);
             Assert.IsNotEmpty(element.OnChange);
             Assert.AreEqual(1, element.OnChange.Count);
+        }
+
+        [Test]
+        public void AddUpdateViewModelTrigger_ValuesNotSaved_NoTrigger()
+        {
+            var element = new MVCViewTextBox((string) null) {Controller = Ctrl};
+            Property.Name = "TestKey";
+            Property.AddUpdateViewModelTrigger(element, CreateBusinessItemLineModel(), new TestSetUpDataSource());
+
+            Assert.IsEmpty(element.OnChange);
         }
 
         #endregion
@@ -99,22 +112,34 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
         [Test]
         public void CreateUpdateViewModelTrigger_NullPropertyType_ThrowsArgumentNullException()
         {
+            ExceptionAssert.AssertNullArgumentException("propertyType",
+                () => Property.CreateUpdateViewModelTrigger(null, CreateBusinessItemLineModel()));
         }
 
         [Test]
         public void CreateUpdateViewModelTrigger_EmptyPropertyType_ThrowsEmptyStringArgumentException()
         {
+            var exception = Assert.Throws<ArgumentException>(
+                () => Property.CreateUpdateViewModelTrigger(string.Empty, CreateBusinessItemLineModel()));
+            Assert.AreEqual("propertyType", exception.ParamName);
         }
 
         [Test]
         public void CreateUpdateViewModelTrigger_NullDataSource_ThrowsArgumentNullException()
         {
+            ExceptionAssert.AssertNullArgumentException("dataSource",
+                () => Property.CreateUpdateViewModelTrigger("TestKey", null));
         }
 
         [Test]
         public void CreateUpdateViewModelTrigger_Sucess()
         {
-            CreateBusinessItemLineModel();
+            var trigger = Property.CreateUpdateViewModelTrigger("TestKey", CreateBusinessItemLineModel());
+
+            Assert.AreEqual("UpdateViewModel", trigger.ActionName);
+            Assert.AreEqual("DummyIdentifier", trigger.Arguments["identifier"]);
+            Assert.AreEqual("TestKey", trigger.Arguments["propertyType"]);
+            Assert.AreEqual("BusinessItem", trigger.Arguments["questionOwner"]);
         }
 
         #endregion

@@ -187,7 +187,19 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
             this.TextProperty.Name = "TestKey";
 
             var businessItemLine = this.CreateBusinessItemLineModel();
-            this.TextProperty.CreatePropertyBindedViewElement(businessItemLine, this.SetUpDataSource, this.Ctrl);
+            var viewElement = this.TextProperty.CreatePropertyBindedViewElement(businessItemLine, this.SetUpDataSource, this.Ctrl);
+
+            PropertyTypeBaseAsserts.AssertCreatedPropertyBindedViewElement(viewElement, "TestKey");
+        }
+
+        [Test]
+        public void CreateMVCViewTextBox_KeyNotInLine_EmptyValue()
+        {
+            this.TextProperty.Name = "OtherKey";
+
+            var viewElement = this.TextProperty.CreateMVCViewTextBox(this.CreateBusinessItemLineModel(), null, this.Ctrl);
+
+            Assert.IsFalse(viewElement.Value.HasValue);
         }
     }
 }
