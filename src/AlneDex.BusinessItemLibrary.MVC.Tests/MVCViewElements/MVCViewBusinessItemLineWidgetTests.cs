@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Text;
+using System.Web.UI;
 using LanlaTec.Common.Tests;
 using AlneDex.BusinessItemLibrary.MVC.MVCViewElements;
 using AlneDex.Mvc.Marketplace.TenderingSupport.Models;
@@ -6,6 +8,9 @@ using AlneDex.Services.Marketplace.Contracts.TenderingSupport;
 using NUnit.Framework;
 using Fenlalio.CommonLibrary.MvcLib.Controllers;
 using Fenlalio.CommonLibrary.MvcLib.TreeModel;
+using Fenlalio.CommonLibrary.MvcLib.ViewElements;
+using Fenlalio.CommonLibrary.MvcLib.ViewElements.Elements;
+using Fenlalio.Practices.Mvc.Tests;
 
 namespace AlneDex.BusinessItemLibrary.MVC.Tests.MVCViewElements
 {
@@ -217,6 +222,36 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.MVCViewElements
 			Assert.Contains(Widget.ExtraLineRow, Widget.Rows);
 			Assert.IsNotNullOrEmpty(Widget.ItemLineRow.ContextId);
 			Assert.AreEqual("DummyIdentifier", Widget.ItemLineRow.ContextId);
+		}
+
+		[Test]
+		public void CreateWidgetRows_PlacesPropertiesInZones()
+		{
+			Widget = new MVCViewBusinessItemLineWidget(DataSource, Configuration, SetUpDataSource, false, Ctrl);
+			Widget.CreateWidgetRows();
+
+			MVCViewTableCell itemLineCell = Widget.ItemLineRow.ItemElements[LayoutZoneType.Default].Single();
+			Assert.AreEqual("100px", itemLineCell.Width);
+			Assert.AreEqual("DummyIdentifier_DummyProperty1", itemLineCell.ChildElements.Cast<MVCViewTextBox>().Single().Id);
+			Assert.AreEqual("DummyIdentifier_DummyProperty2", Widget.ExtraLineRow.ItemElements[LayoutZoneType.Default].Cast<MVCViewTextBox>().Single().Id);
+
+			StringBuilder stringBuilder;
+			HtmlTextWriter writer = TestsHelper.CreateHtmlTextWriter(out stringBuilder);
+			Widget.ItemLineRow.WriteZoneElements(LayoutZoneType.Default, writer);
+			Widget.ExtraLineRow.WriteZoneElements(LayoutZoneType.Default, writer);
+			StringAssert.Contains("value=\"666\"", stringBuilder.ToString());
+			StringAssert.Contains("value=\"999\"", stringBuilder.ToString());
+		}
+
+		[Test]
+		public void CreateWidgetRows_BindToDataSource_ElementsBound()
+		{
+			Widget = new MVCViewBusinessItemLineWidget(DataSource, Configuration, SetUpDataSource, true, Ctrl);
+			Widget.CreateWidgetRows();
+
+			var element = (MVCViewNamedElement) Widget.ExtraLineRow.ItemElements[LayoutZoneType.Default].Single();
+			Assert.IsFalse(element.AvoidValueBinding.Value.Value);
+			Assert.AreEqual("999", element.ValueNode.Value);
 		}
 		#endregion
 	}
