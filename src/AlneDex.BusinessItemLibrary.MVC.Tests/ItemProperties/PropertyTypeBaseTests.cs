@@ -142,6 +142,16 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
             Assert.AreEqual("BusinessItem", trigger.Arguments["questionOwner"]);
         }
 
+        [Test]
+        public void CreateUpdateViewModelTrigger_QuoteInIdentifier_ScriptKeepsIdentifier()
+        {
+            var dataSource = CreateBusinessItemLineModel();
+            dataSource.Identifier.Value = "Dummy'Identifier";
+            var trigger = Property.CreateUpdateViewModelTrigger("TestKey", dataSource);
+
+            StringAssert.Contains("{identifier: 'Dummy\\u0027Identifier', ", trigger.ToString());
+        }
+
         #endregion
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Fenlalio framework's trigger that calls a controller action on a change.
 using System.Collections.Generic;
+using System.Web;
 
 namespace Fenlalio.CommonLibrary.MvcLib.ViewElements.Triggers
 {
@@ -36,7 +37,7 @@ namespace Fenlalio.CommonLibrary.MvcLib.ViewElements.Triggers
             List<string> arguments = new List<string>();
             foreach (KeyValuePair<string, string> argument in _arguments)
             {
-                arguments.Add(argument.Key + ": '" + argument.Value + "'");
+                arguments.Add(argument.Key + ": '" + HttpUtility.JavaScriptStringEncode(argument.Value) + "'");
             }
             return "Fenlalio.callAction('" + ActionName + "', {" + string.Join(", ", arguments) + "})";
         }
