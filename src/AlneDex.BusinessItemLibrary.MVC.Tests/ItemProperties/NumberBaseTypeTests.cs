@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using LanlaTec.Common.Tests;
 using AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties;
 using AlneDex.Mvc.Marketplace.TenderingSupport.Models;
@@ -11,6 +12,7 @@ using Fenlalio.CommonLibrary.MvcLib.TreeModel.ValueNodes;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements.Elements;
 using Fenlalio.CommonLibrary.MvcLib.ViewElements.Triggers;
+using Fenlalio.Practices.Mvc.Tests;
 
 namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
 {
@@ -205,6 +207,10 @@ namespace AlneDex.BusinessItemLibrary.MVC.Tests.ItemProperties
             Assert.AreEqual(1, result.MinValue);
             Assert.AreEqual(1000, result.MaxValue);
             Assert.AreEqual(3, result.DecimalDigits);
+
+            StringBuilder stringBuilder;
+            result.Render(TestsHelper.CreateHtmlTextWriter(out stringBuilder));
+            StringAssert.Contains("step=\"any\"", stringBuilder.ToString());
         }
 
         #endregion

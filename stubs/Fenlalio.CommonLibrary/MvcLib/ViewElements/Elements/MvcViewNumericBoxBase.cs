@@ -37,6 +37,7 @@ namespace Fenlalio.CommonLibrary.MvcLib.ViewElements.Elements
                 string format = DecimalDigits.HasValue ? "F" + DecimalDigits.Value : "G";
                 writer.WriteAttribute("value", Value.Value.Value.ToString(format, CultureInfo.InvariantCulture));
             }
+            writer.WriteAttribute("step", "any");
             if (MinValue.HasValue)
             {
                 writer.WriteAttribute("min", MinValue.Value.ToString(CultureInfo.InvariantCulture));
